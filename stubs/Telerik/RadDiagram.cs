@@ -69,6 +69,7 @@ namespace Telerik.Windows.Controls
     public class RadDiagram : ItemsControl
     {
         private IGraphSource _graphSource;
+        private DataTemplateSelector _shapeTemplateSelector;
 
         public RadDiagram()
         {
@@ -79,6 +80,12 @@ namespace Telerik.Windows.Controls
         {
             get { return _graphSource; }
             set { this._graphSource = value; Refresh(); }
+        }
+
+        public DataTemplateSelector ShapeTemplateSelector
+        {
+            get { return _shapeTemplateSelector; }
+            set { this._shapeTemplateSelector = value; }
         }
 
         public void Clear()
@@ -159,12 +166,14 @@ namespace Telerik.Windows.Controls
             Items.Clear();
             if (_graphSource != null)
             {
-                ItemsSource = _graphSource.Items.Select(node => new RadDiagramShape
+                ItemsSource = _graphSource.Items.Select(node =>
                 {
-                    Position = node.Position,
-                    Width = node.Width,
-                    Height = node.Height,
-                    Content = node
+                    var shape = new RadDiagramShape { Position = node.Position, Width = node.Width, Height = node.Height, Content = node };
+                    if (_shapeTemplateSelector != null)
+                    {
+                        shape.ContentTemplate = _shapeTemplateSelector.SelectTemplate(node, shape);
+                    }
+                    return shape;
                 }).ToList();
             }
         }
