@@ -106,6 +106,8 @@ namespace Sample_Diagram_ViewModels
             {
                 DiagramSample.GraphSource = null;
                 DiagramSample.Clear();
+                ListDiagramElementsSerializable.Clear();
+                DiagramSample.GraphSource = this.ListDiagramElementsSerializable;
 
             }
         }
