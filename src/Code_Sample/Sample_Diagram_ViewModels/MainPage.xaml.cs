@@ -64,16 +64,16 @@ namespace Sample_Diagram_ViewModels
 
         private void AddViewModel_Click(object sender, RoutedEventArgs e)
         {
-            var newShape = new DiagramItemViewModel();
-            newShape.Titulo = "Hola";
-            newShape.Subtitulo = "Mundo";
-            newShape.CommandSample = this.CommandSample;
-            newShape.Width = 100;
-            newShape.Height = 100;
-            newShape.Position = new Point(200,200);
+            var viewModel = new DiagramItemViewModel();
+            viewModel.Titulo = "Hola";
+            viewModel.Subtitulo = "Mundo";
+            viewModel.CommandSample = this.CommandSample;
+            viewModel.Width = 100;
+            viewModel.Height = 100;
+            viewModel.Position = new Point(200,200);
             if (ListDiagramElementsSerializable != null)
             {
-                ListDiagramElementsSerializable.AddNode(newShape);
+                ListDiagramElementsSerializable.AddNode(viewModel);
                 DiagramSample.GraphSource = this.ListDiagramElementsSerializable;
             }
         }
