@@ -21,16 +21,16 @@ namespace Sample_Diagram_ViewModels
             InitializeComponent();
 
             this.ListDiagramElementsSerializable = new SerializableDiagramGraphSource();
-            this.CommandSample = new DelegateCommand(this.LoadCommand, this.CanLoadCommand);
+            this.CommandSample = new DelegateCommand(this.ExecuteCommandSample, this.CanExecuteCommandSample);
 
         }
 
-        private bool CanLoadCommand(object obj)
+        private bool CanExecuteCommandSample(object obj)
         {
             return true;
         }
 
-        private void LoadCommand(object obj)
+        private void ExecuteCommandSample(object obj)
         {
             RadWindow.Alert("Hacer algo");
         }
